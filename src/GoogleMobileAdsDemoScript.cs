@@ -93,10 +93,10 @@ public class GoogleMobileAdsDemoScript : MonoBehaviour {
 	}
 	private void OnApplicationPause(bool IsPaused) {
 		// Clearing VideoOpened first means each opened ad pays out once on resume, and only if the
-		// player is in MenuScene.
+		// player is in MenuManager.
 		if (!IsPaused && VideoOpened) {
 			VideoOpened = false;
-			if(Application.loadedLevelName == "MenuScene"){
+			if(Application.loadedLevelName == "MenuManager"){
 				PlayerPrefs.SetInt ("Total_Coins", PlayerPrefs.GetInt ("Total_Coins") + 500 );
 				gameConfigs.mee.jarToast("Congratulations you got 500$ cash..");
 			}
