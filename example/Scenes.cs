@@ -51,13 +51,12 @@ public static class Scenes {
 
 	static void Build() {
 		Host.ClearScene();
-		if (Application.loadedLevelName == "MenuManager")
+		built = Application.loadedLevelName;
+		if (built == "MenuManager")
 			BuildMenu();
-		else if (Application.loadedLevelName == "Loading") {
-			built = Application.loadedLevelName;
+		else if (built == "Loading")
 			new GameObject("Loading").AddComponent<Loading>();
-		}
-		else if (Application.loadedLevelName == "GamePlay")
+		else if (built == "GamePlay")
 			BuildGamePlay();
 	}
 
