@@ -14,6 +14,8 @@ public class iTween : MonoBehaviour {
 	bool running;
 	Vector3 from;
 	float fromAlpha;
+	GUITexture texture;
+	GUIText text;
 
 	public static Hashtable Hash(params object[] args) {
 		Hashtable table = new Hashtable();
@@ -45,7 +47,9 @@ public class iTween : MonoBehaviour {
 		if (!running) {
 			running = true;
 			from = kind == "move" ? transform.position : transform.localScale;
-			fromAlpha = GetComponent<GUITexture>() ? GetComponent<GUITexture>().color.a : GetComponent<GUIText>() ? GetComponent<GUIText>().color.a : 0;
+			texture = GetComponent<GUITexture>();
+			text = GetComponent<GUIText>();
+			fromAlpha = texture ? texture.color.a : text ? text.color.a : 0;
 			Send("onstart");
 		}
 		float t = time <= 0 ? 1 : Math.Min(1, (elapsed - delay) / time);
@@ -63,10 +67,10 @@ public class iTween : MonoBehaviour {
 			transform.localScale = t >= 1 ? from : from + new Vector3(Get("x", 0), Get("y", 0), Get("z", 0)) * wave;
 		} else if (kind == "fade") {
 			float alpha = t >= 1 ? Get("alpha", 0) : Mathf.Lerp(fromAlpha, Get("alpha", 0), e);
-			if (GetComponent<GUITexture>())
-				GetComponent<GUITexture>().color.a = alpha;
-			if (GetComponent<GUIText>())
-				GetComponent<GUIText>().color.a = alpha;
+			if (texture)
+				texture.color.a = alpha;
+			if (text)
+				text.color.a = alpha;
 		} else {
 			Vector3 to = new Vector3(Get("x", from.x), Get("y", from.y), Get("z", from.z));
 			Vector3 v = t >= 1 ? to : from + (to - from) * e;
