@@ -40,9 +40,7 @@ static class Program {
 		Console.WriteLine("Coins " + page.totalCoins.text + ", bonus " + page.scoreBonus.text + ", score " + page.totalScore.text
 			+ ", stars " + stars + ", interstitials shown " + Advertisement.shown.Count);
 
-		Rect next = page.next.GetScreenRect();
-		Input.mousePosition = new Vector3(next.x + next.width / 2, next.y + next.height / 2, 0);
-		Input.PressMouseButton(0);
+		Scenes.Tap(page.next);
 		Scenes.Run(3 * Scenes.Frame);
 		Console.WriteLine("Next: scene " + Application.loadedLevelName + ", menu page " + Menu.menuNumber);
 	}

@@ -47,6 +47,14 @@ public static class Scenes {
 		}
 	}
 
+	/// <summary>A tap where the texture is drawn, given to the next frame, which it runs.</summary>
+	public static void Tap(GUITexture texture) {
+		Rect r = texture.GetScreenRect();
+		Input.mousePosition = new Vector3(r.x + r.width / 2, r.y + r.height / 2, 0);
+		Input.PressMouseButton(0);
+		Host.RunFrame(Frame);
+	}
+
 	static int Frames(float seconds) { return Math.Max(1, (int)Math.Round(seconds / Frame)); }
 
 	static void Build() {

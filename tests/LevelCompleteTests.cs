@@ -75,7 +75,7 @@ public class LevelCompleteTests : Play {
 	[Fact]
 	public void NextGoesToTheLevelSelectPage() {
 		Complete(1);
-		Tap(page.next);
+		Scenes.Tap(page.next);
 		Assert.Equal(1, ButtonSounds());
 		Assert.Equal("Loading", Application.loadedLevelName);
 		Assert.Equal("MenuManager", Loading.levelName);
@@ -86,13 +86,13 @@ public class LevelCompleteTests : Play {
 	[Fact]
 	public void NextAtLevel2AsksForARatingThatPaysAndOpensTheStore() {
 		Complete(2);
-		Tap(page.next);
+		Scenes.Tap(page.next);
 		Assert.Null(Application.loadedLevelName);
 		Assert.True(page.Rate_no.gameObject.activeSelf);
 		Assert.Equal(gameConfigs.Rate_text, page.ratetext.text);
 		int coins = PlayerPrefs.GetInt("Total_Coins");
 
-		Tap(page.Rate_yes);
+		Scenes.Tap(page.Rate_yes);
 		Assert.Equal(coins + gameConfigs.Rate_Coins, PlayerPrefs.GetInt("Total_Coins"));
 		Assert.Equal("market://details?id=com.example.schoolbusdriver2017", Application.openedURL);
 		Assert.False(page.ratePop.gameObject.activeSelf);
@@ -106,13 +106,13 @@ public class LevelCompleteTests : Play {
 	[Fact]
 	public void RatingNoGoesToTheMenuAndARatedGameIsNotAskedAgain() {
 		Complete(2);
-		Tap(page.next);
-		Tap(page.Rate_no);
+		Scenes.Tap(page.next);
+		Scenes.Tap(page.Rate_no);
 		Assert.Equal("Loading", Application.loadedLevelName);
 		Assert.Equal(2, Menu.menuNumber);
 
 		Complete(2);
-		Tap(page.next);
+		Scenes.Tap(page.next);
 		Assert.False(page.Rate_yes.gameObject.activeSelf);
 		Assert.Equal("Loading", Application.loadedLevelName);
 	}
@@ -120,9 +120,9 @@ public class LevelCompleteTests : Play {
 	[Fact]
 	public void NextAtLevel4AsksForAShareThatOpensFacebook() {
 		Complete(4);
-		Tap(page.next);
+		Scenes.Tap(page.next);
 		Assert.Equal(gameConfigs.Share_text, page.sharetext.text);
-		Tap(page.ShareYes);
+		Scenes.Tap(page.ShareYes);
 		Assert.Equal("https://www.facebook.com/sharer/sharer.php?u=market%3A%2F%2Fdetails%3Fid%3Dcom.example.schoolbusdriver2017", Application.openedURL);
 		Assert.Equal(1, PlayerPrefs.GetInt("share"));
 		Assert.Null(Application.loadedLevelName);
@@ -130,15 +130,15 @@ public class LevelCompleteTests : Play {
 		Assert.Equal("MenuManager", Application.loadedLevelName);
 
 		Complete(4);
-		Tap(page.next);
+		Scenes.Tap(page.next);
 		Assert.False(page.ShareNo.gameObject.activeSelf);
 	}
 
 	[Fact]
 	public void ShareNoGoesToTheMenu() {
 		Complete(4);
-		Tap(page.next);
-		Tap(page.ShareNo);
+		Scenes.Tap(page.next);
+		Scenes.Tap(page.ShareNo);
 		Assert.Null(Application.openedURL);
 		Assert.Equal("Loading", Application.loadedLevelName);
 		Assert.Equal("MenuManager", Loading.levelName);
@@ -148,14 +148,14 @@ public class LevelCompleteTests : Play {
 	public void RetryReplaysHomeOpensTheMainMenuAndFacebookShares() {
 		Loading.levelName = "GamePlay";
 		Complete(1);
-		Tap(page.facebook);
+		Scenes.Tap(page.facebook);
 		Assert.StartsWith("https://www.facebook.com/sharer/", Application.openedURL);
-		Tap(page.retry);
+		Scenes.Tap(page.retry);
 		Assert.Equal("Loading", Application.loadedLevelName);
 		Assert.Equal("GamePlay", Loading.levelName);
 
 		Complete(1);
-		Tap(page.home);
+		Scenes.Tap(page.home);
 		Assert.Equal(1, Menu.menuNumber);
 		Assert.Equal("MenuManager", Loading.levelName);
 	}

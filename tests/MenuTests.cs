@@ -99,13 +99,13 @@ public class MenuTests : Play {
 		Assert.False(pause.tilt.gameObject.activeSelf);
 		Assert.Equal(0.2f, pause.steer.color.a);
 
-		Tap(pause.controls);
+		Scenes.Tap(pause.controls);
 		Assert.False(pause.retry.gameObject.activeSelf || pause.home.gameObject.activeSelf);
 		Assert.True(pause.steer.gameObject.activeSelf && pause.tilt.gameObject.activeSelf && pause.buttons.gameObject.activeSelf);
-		Tap(pause.tilt);
+		Scenes.Tap(pause.tilt);
 		Assert.Equal(2, PlayerPrefs.GetInt("Steering"));
 		Assert.Equal(new[] { 0.5f, 0.2f, 0.5f }, new[] { pause.steer.color.a, pause.tilt.color.a, pause.buttons.color.a });
-		Tap(pause.buttons);
+		Scenes.Tap(pause.buttons);
 		Assert.Equal(1, PlayerPrefs.GetInt("Steering"));
 		Assert.Equal(new[] { 0.5f, 0.5f, 0.2f }, new[] { pause.steer.color.a, pause.tilt.color.a, pause.buttons.color.a });
 
@@ -115,11 +115,11 @@ public class MenuTests : Play {
 		AudioListener.volume = 0;
 		PlayerPrefs.SetInt("Pause", 1);
 		Loading.levelName = "GamePlay";
-		Tap(pause.retry);
+		Scenes.Tap(pause.retry);
 		Assert.Equal((1f, 1f, 0), (Time.timeScale, AudioListener.volume, PlayerPrefs.GetInt("Pause")));
 		Assert.Equal("Loading", Application.loadedLevelName);
 		Assert.Equal("GamePlay", Loading.levelName);
-		Tap(pause.home);
+		Scenes.Tap(pause.home);
 		Assert.Equal("MenuManager", Loading.levelName);
 		Assert.Equal(1, Menu.menuNumber);
 	}

@@ -30,14 +30,6 @@ public abstract class Play {
 		Application.OpenURL(null);
 	}
 
-	/// <summary>A tap where the texture is drawn, in the next frame.</summary>
-	protected static void Tap(GUITexture texture) {
-		Rect r = texture.GetScreenRect();
-		Input.mousePosition = new Vector3(r.x + r.width / 2, r.y + r.height / 2, 0);
-		Input.PressMouseButton(0);
-		Host.RunFrame(Frame);
-	}
-
 	protected static string Printed(Action action) {
 		TextWriter console = Console.Out;
 		StringWriter printed = new StringWriter();
