@@ -33,6 +33,6 @@ public class NewWheelPosition : MonoBehaviour
 		}
 		//Assignments
 		transform.position = newPos ;
-		transform.Rotate(Vector3.right * Time.deltaTime * 200);
+		transform.Rotate(Vector3.right * Time.deltaTime * WheelCol.rpm * 6);
 	}
 }

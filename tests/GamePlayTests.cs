@@ -170,11 +170,11 @@ public class GamePlayTests : Play {
 	}
 
 	[Fact]
-	public void WheelSitsOnTheGroundOrHangsAtFullDroopAndSpins() {
+	public void WheelSitsOnTheGroundOrHangsAtFullDroop() {
 		Start();
 		Transform wheel = bus.transform.GetComponentsInChildren<NewWheelPosition>()[0].transform;
 		Assert.Equal(new Vector3(-1.2f, 0.5f, 3), wheel.position);
-		Assert.Equal(200 * Frame, wheel.rotation.eulerAngles.x, 2);
+		Assert.Equal(0, wheel.rotation.eulerAngles.x, 2);
 
 		Scenes.Drive(bus, new Vector3(0, 0.7f, 100), Frame);
 		Assert.Equal(new Vector3(-1.2f, 0.5f, 103), wheel.position);

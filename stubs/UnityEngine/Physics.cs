@@ -18,6 +18,8 @@ namespace UnityEngine {
 	public class WheelCollider : Collider {
 		public float radius = 0.5f;
 		public float suspensionDistance = 0.3f;
+		/// <summary>Stand-in only: the wheel's turns a minute, set by the host in place of the solver.</summary>
+		public float rpm;
 
 		/// <summary>Casts straight down from the wheel over the suspension and radius, ignoring triggers.</summary>
 		public bool GetGroundHit(out WheelHit hit) {
